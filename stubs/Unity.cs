@@ -1,5 +1,4 @@
-// Plain stand-in for the Unity engine and TextMeshPro: the members the scripts call, with no
-// rendering, sound or physics step.
+// Plain stand-in for the Unity engine and TextMeshPro: the members the scripts call, no physics step.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,8 +14,10 @@ namespace UnityEngine
     public struct LayerMask { public int value; }
     public enum RigidbodyType2D { Dynamic, Static }
 
-    public class Object
+    public class Component
     {
+        public GameObject gameObject;
+        public T GetComponent<T>() => gameObject.GetComponent<T>();
         public static void Destroy(GameObject obj) => SceneManager.live.Remove(obj);
 
         public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
@@ -29,25 +30,19 @@ namespace UnityEngine
         }
     }
 
-    public class Component : Object
-    {
-        public GameObject gameObject;
-        public T GetComponent<T>() => gameObject.GetComponent<T>();
-    }
-
     public class MonoBehaviour : Component { }
 
     public class GameObject
     {
-        public string tag;
-        public int layer;
-        public Vector2 position;
-        public List<Component> components = new();
+        public string tag; public int layer; public Vector2 position;
+        public Component[] components;
 
         public GameObject(string tag, params Component[] parts)
         {
             this.tag = tag;
-            foreach (var part in parts) { part.gameObject = this; components.Add(part); }
+            components = parts;
+            foreach (var part in parts)
+                part.gameObject = this;
         }
 
         public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
@@ -79,11 +74,7 @@ namespace UnityEngine
         public void SetTrigger(string name) => parameters[name] = true;
     }
 
-    public static class Application
-    {
-        public static bool hasQuit;
-        public static void Quit() => hasQuit = true;
-    }
+    public static class Application { public static bool hasQuit; public static void Quit() => hasQuit = true; }
 
     public static class Input
     {
@@ -94,14 +85,12 @@ namespace UnityEngine
 
     public static class Physics2D
     {
-        // The box swept along an axis spans both ends.
         public static bool BoxCast(Vector2 origin, Vector2 size, float angle, Vector2 direction, float distance, LayerMask layerMask)
         {
             float dx = direction.x * distance, dy = direction.y * distance;
-            return SceneManager.live.Select(o => o.GetComponent<Collider2D>()).Any(c => c != null
-                && (layerMask.value >> c.gameObject.layer & 1) == 1
-                && Math.Abs(origin.x + dx / 2 - c.bounds.center.x) * 2 < size.x + Math.Abs(dx) + c.bounds.size.x
-                && Math.Abs(origin.y + dy / 2 - c.bounds.center.y) * 2 < size.y + Math.Abs(dy) + c.bounds.size.y);
+            return SceneManager.live.Any(o => (layerMask.value >> o.layer & 1) == 1 && o.GetComponent<Collider2D>() is { } c
+                && Math.Abs(origin.x + dx / 2 - o.position.x) * 2 < size.x + Math.Abs(dx) + c.size.x
+                && Math.Abs(origin.y + dy / 2 - o.position.y) * 2 < size.y + Math.Abs(dy) + c.size.y);
         }
     }
 }
@@ -112,9 +101,9 @@ namespace UnityEngine.SceneManagement
 
     public static class SceneManager
     {
-        static readonly string[] buildOrder = { "StartMenu", "Level1", "EndMenu" };
+        static string[] buildOrder = ["StartMenu", "Level1", "EndMenu"];
         static int active;
-        public static readonly List<GameObject> live = new();
+        public static List<GameObject> live = new();
 
         public static Scene GetActiveScene() => new(active, buildOrder[active]);
         public static void LoadScene(int sceneBuildIndex) { active = sceneBuildIndex; live.Clear(); }
