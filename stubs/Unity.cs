@@ -88,9 +88,9 @@ namespace UnityEngine
         public static bool BoxCast(Vector2 origin, Vector2 size, float angle, Vector2 direction, float distance, LayerMask layerMask)
         {
             float dx = direction.x * distance, dy = direction.y * distance;
-            return SceneManager.live.Any(o => (layerMask.value >> o.layer & 1) == 1 && o.GetComponent<Collider2D>() is { } c
-                && Math.Abs(origin.x + dx / 2 - o.position.x) * 2 < size.x + Math.Abs(dx) + c.size.x
-                && Math.Abs(origin.y + dy / 2 - o.position.y) * 2 < size.y + Math.Abs(dy) + c.size.y);
+            return SceneManager.live.Any(o => (layerMask.value >> o.layer & 1) == 1 && o.GetComponent<Collider2D>() is { bounds: var b }
+                && Math.Abs(origin.x + dx / 2 - b.center.x) * 2 < size.x + Math.Abs(dx) + b.size.x
+                && Math.Abs(origin.y + dy / 2 - b.center.y) * 2 < size.y + Math.Abs(dy) + b.size.y);
         }
     }
 }
@@ -103,7 +103,7 @@ namespace UnityEngine.SceneManagement
     {
         static string[] buildOrder = ["StartMenu", "Level1", "EndMenu"];
         static int active;
-        public static List<GameObject> live = new();
+        public static List<GameObject> live = [];
 
         public static Scene GetActiveScene() => new(active, buildOrder[active]);
         public static void LoadScene(int sceneBuildIndex) { active = sceneBuildIndex; live.Clear(); }
