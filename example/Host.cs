@@ -24,8 +24,8 @@ public static class Host
         else
         {
             Input.pressed = line;
-            if (live.Find(o => o.CompareTag(line)) is { } touched)
-                player.SendMessage("OnTriggerEnter2D", touched.GetComponent<Collider2D>());
+            if (live.Find(o => o.CompareTag(line))?.GetComponent<Collider2D>() is { } touched)
+                player.SendMessage("OnTriggerEnter2D", touched);
             foreach (var o in live)
                 o.SendMessage("Update");
         }
