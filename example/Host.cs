@@ -1,4 +1,4 @@
-// Example host: the engine's part for the three scenes, one frame a line of input.
+// Example host: the engine's part, one frame a line of input.
 using System;
 using TMPro;
 using UnityEngine;

@@ -57,7 +57,7 @@ public class PlayerController : MonoBehaviour
         if (x < 0){
             GetComponent<SpriteRenderer>().flipX = true;
         }
-        else{
+        else if (x > 0){
             GetComponent<SpriteRenderer>().flipX = false;
         }
     }

@@ -25,7 +25,7 @@ public class GameTests
     [InlineData(SixKiwis + "Trophy\nrestart", "Level1 ")]
     [InlineData("start\nleft", "-7, y = 0 } flipX True [Running, True]")]
     [InlineData("start\nright", " 7, y = 0 } flipX False [Running, True]")]
-    [InlineData("start\nleft\n\n", " 0, y = 0 } flipX False [Running, False]")]
+    [InlineData("start\nleft\n\n", " 0, y = 0 } flipX True [Running, False]")]
     [InlineData("start\nspace\nw\nup", "sounds 3 0 0 Vector2 { x = 0, y = 14 }")]
     [InlineData("start\nKiwi", "Points: 1 sounds 0 1 0")]
     [InlineData(SixKiwis + "Kiwi", "Points: 6 ")]
