@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 public class PlayerController : MonoBehaviour
 {
     private SpriteRenderer _spriteRenderer;
-    private Rigidbody2D _Components;
+    private Rigidbody2D _Rigidbody;
     private BoxCollider2D _Collider;
     public LayerMask ground;
     public int points;
@@ -15,7 +15,7 @@ public class PlayerController : MonoBehaviour
 
     // Start is called before the first frame update
     void Start(){
-        _Components = GetComponent<Rigidbody2D>();
+        _Rigidbody = GetComponent<Rigidbody2D>();
         _Collider = GetComponent<BoxCollider2D>();
     }
 
@@ -37,7 +37,7 @@ public class PlayerController : MonoBehaviour
             if (isGrounded()){
                 // Only the vertical speed is set, so horizontal momentum from this frame carries
                 // into the jump.
-                _Components.velocity = new Vector2(_Components.velocity.x, 14f);
+                _Rigidbody.velocity = new Vector2(_Rigidbody.velocity.x, 14f);
                 jumper.Play();
             }
         }
@@ -52,7 +52,7 @@ public class PlayerController : MonoBehaviour
         }
         // Horizontal speed is overwritten every frame, so no momentum builds up and releasing
         // input stops the player at once.
-        _Components.velocity = new Vector2(x * 7f, _Components.velocity.y);
+        _Rigidbody.velocity = new Vector2(x * 7f, _Rigidbody.velocity.y);
         // flip to other sides 
         if (x < 0){
             GetComponent<SpriteRenderer>().flipX = true;
